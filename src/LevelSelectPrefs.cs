@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LevelSelectPrefs : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		GetComponent<Text>().text = PlayerPrefs.GetInt("coins").ToString();
+
+		
+	}
+	
+
+}
