@@ -223,7 +223,7 @@ public class newColoring : MonoBehaviour
             else
             {
                 TouchPhase phase = Utility.getTouched_Phase2D(0);
-                if ((phase == TouchPhase.Ended || phase == TouchPhase.Canceled) && detected)
+                if (phase == TouchPhase.Ended || phase == TouchPhase.Canceled)
                 {
                     started = false;
                 }
@@ -260,6 +260,8 @@ public class newColoring : MonoBehaviour
 
         int size_x = endX - startX;
         int size_y = endY - startY;
+        int brushX = startX - Mathf.RoundToInt(rectMinPos.x);
+        int brushY = startY - Mathf.RoundToInt(rectMinPos.y);
 
         if (size_x >= 0 && size_y >= 0)
         {
@@ -277,7 +279,7 @@ public class newColoring : MonoBehaviour
                         if (tempColor[i] != Color.black)
                         {
                             tempColor[i].a = 0f;
-                            if (i < 1600 && brushColor[i].a == 0f)
+                            if (brushColor[(i / size_x + brushY) * 40 + i % size_x + brushX].a == 0f)
                             {
                                 tempColor[i] = maskedColor[i];
                             }
@@ -312,7 +314,7 @@ public class newColoring : MonoBehaviour
                     {
                         tempColor[i] = AppController.c;
                         tempColor[i].a = 1f;
-                        if (i < 1600 && brushColor[i].a == 0f)
+                        if (brushColor[(i / size_x + brushY) * 40 + i % size_x + brushX].a == 0f)
                         {
                             tempColor[i] = maskedColor[i];
                             tempColor[i].a = 1f;
