@@ -12,7 +12,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) => o is not null && !o.destroyed;
 		public static bool operator ==(Object a, Object b) => (!a && !b) || ReferenceEquals(a, b);
 		public static bool operator !=(Object a, Object b) => !(a == b);
-		public override string ToString() => name;
 
 		public static void Destroy(Object o)
 		{
