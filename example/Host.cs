@@ -25,7 +25,7 @@ public static class Host
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null) Play(line);
 		Dump();
-		foreach (var drawing in Engine.Roots.SelectMany(o => o.GetComponents<newColoring>()))
+		foreach (var drawing in Engine.Objects.SelectMany(o => o.GetComponents<newColoring>()).ToArray())
 			WritePicture(drawing.GetComponent<SpriteRenderer>().sprite.texture, drawing.name + ".ppm");
 	}
 
@@ -79,7 +79,7 @@ public static class Host
 	{
 		Console.WriteLine("scene: " + SceneManager.GetActiveScene().name);
 		Console.WriteLine("prefs: " + Engine.Prefs);
-		foreach (var o in Engine.Roots) Dump(o.transform, "");
+		foreach (var o in Engine.Objects.Where(o => !o.transform.parent)) Dump(o.transform, "");
 	}
 
 	static void Dump(Transform t, string indent)
