@@ -61,7 +61,6 @@ public static class Scenes
 		var drawing = Tappable("drawing", 0, 0, null, 2.56f);
 		Art(drawing, Paint(256, (x, y) => x % 255 == 0 || y % 255 == 0 ? Color.black : Color.white));
 		var coloring = drawing.AddComponent<newColoring>();
-		coloring.action = newColoring.ACTION.APPEAR;
 		coloring.workOn = newColoring.WORK_ON.DRAG;
 		coloring.thisItemSelected = true;
 		coloring.fillColor = Color.white;

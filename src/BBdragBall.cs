@@ -17,8 +17,12 @@ public class BBdragBall : MonoBehaviour {
 		x = transform.position.x;
 		y = transform.position.y;
 		check = true;
-		// Resets the shared count on each ball's Start so a reloaded scene begins at zero.
+		// Resets the shared count on each ball's Start, and the first round's balls disarm check2,
+		// so a reloaded scene begins afresh.
 		count = 0;
+		if (!net) {
+			check2 = false;
+		}
 	}
 
 
@@ -43,8 +47,8 @@ public class BBdragBall : MonoBehaviour {
 		if(count >= 6){
 
 			stars.SetActive (true);
-			// check2 is false until the first time six is reached, so that pass only shows stars
-			// and arms it.
+			// check2 is false until the first time six is reached in this play, so that pass only
+			// shows stars and arms it.
 			if (check2) {
 				Invoke ("NectLevel", 2f);
 			}

@@ -8,6 +8,6 @@ public class StopMainAnim : MonoBehaviour {
 	}
 	void StopAnim()
 	{
-		GetComponent<Animator> ().StopPlayback ();
+		GetComponent<Animator> ().enabled = false;
 	}
 }

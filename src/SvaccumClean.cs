@@ -13,7 +13,9 @@ public class SvaccumClean : MonoBehaviour {
 		other.GetComponent<Animator> ().enabled = true;
 	}
 	void OnMouseUp(){
-		GetComponent<AudioSource>().Stop ();
+		if(GetComponent<AudioSource>()){
+			GetComponent<AudioSource>().Stop ();
+		}
 		other.GetComponent<Animator> ().enabled = false;
 	}
 }

@@ -41,7 +41,7 @@ public class newColoring : MonoBehaviour
     public Texture2D maskedSpriteTexture;
     public Sprite originalSprite;
     Vector2 transformPixelPosition;
-    public ACTION action = ACTION.DISAPPEAR;
+    public ACTION action = ACTION.APPEAR;
     public int stepSize = 1;
 
     void Awake()

@@ -171,9 +171,15 @@ public class GameTests
 		Assert.Contains("AdMob: interstitial is not ready yet", output.ToString());
 		Assert.True(Chartboost.hasInterstitial(CBLocation.GameLoopEnd));
 
-		Start("basketball");
-		PlayBasketball();
+		// Played again in the same app run: the first six only show the stars again.
+		Host.Load("basketball");
+		PlayBasketball(() =>
+		{
+			Play("wait 2.1");
+			Assert.Equal("basketball", SceneManager.GetActiveScene().name);
+		});
 		Play("wait 2.1");
+		Assert.Equal("coins=60", Engine.Prefs);
 		Assert.Contains("Chartboost interstitial shown", output.ToString());
 		Assert.False(Chartboost.hasInterstitial(CBLocation.GameLoopEnd));
 	}
@@ -238,7 +244,7 @@ public class GameTests
 		Assert.False(Get<Animator>("vacuumTube").enabled);
 		Assert.False(Get<AudioSource>("vacuum").isPlaying);
 		Play("send pool nextStart", "send pool StopAnim");
-		Assert.Equal("animator on poolState=1 stopped", Get<Animator>("pool").ToString());
+		Assert.Equal("animator off poolState=1", Get<Animator>("pool").ToString());
 	}
 
 	[Fact]

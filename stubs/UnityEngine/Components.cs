@@ -111,12 +111,10 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		readonly SortedDictionary<string, int> ints = new SortedDictionary<string, int>();
-		bool stopped;
 
 		public void SetInteger(string name, int value) => ints[name] = value;
 		public int GetInteger(string name) => ints.TryGetValue(name, out int value) ? value : 0;
-		public void StopPlayback() => stopped = true;
-		public override string ToString() => "animator " + (enabled ? "on" : "off") + string.Concat(ints.Select(p => $" {p.Key}={p.Value}")) + (stopped ? " stopped" : "");
+		public override string ToString() => "animator " + (enabled ? "on" : "off") + string.Concat(ints.Select(p => $" {p.Key}={p.Value}"));
 	}
 
 	public class AudioSource : Behaviour
