@@ -57,7 +57,7 @@ public class AppController : MonoBehaviour {
 	{
 		float x = pWidth * 100f / 1280f;
 
-		return x / 100f * (float)Screen.width;
+		return x / 100f * Screen.width;
 	}
 
 	/// <summary>
@@ -68,7 +68,7 @@ public class AppController : MonoBehaviour {
 
 		float x = pHeight * 100f / 720f;
 		
-		return x / 100f * (float)Screen.height;
+		return x / 100f * Screen.height;
 	}
 
 	/// <summary>
@@ -76,14 +76,14 @@ public class AppController : MonoBehaviour {
 	/// </summary>
 	public static float getRWidth(float pWidth)
 	{
-		float x = pWidth * 100f / (float)Screen.width;
+		float x = pWidth * 100f / Screen.width;
 		
 		return x / 100f * 1280f;
 	}
 	
 	public static float getRHeight(float pHeight)
 	{
-		float x = pHeight * 100f / (float)Screen.height;
+		float x = pHeight * 100f / Screen.height;
 		
 		return x / 100f * 720f;
 	}
