@@ -19,7 +19,7 @@ public class GameTests
 		output.GetStringBuilder().Clear();
 		Console.SetOut(output);
 		PlayerPrefs.DeleteAll();
-		AppController.isRemover = AppController._isDialogue = BBdragBall.check2 = false;
+		AppController.isRemover = AppController._isDialogue = false;
 		ColObj.count = BBmatchBall.count = SplacedObj.count = 0;
 		Host.Load(scene);
 	}
